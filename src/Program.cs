@@ -16,8 +16,7 @@ namespace bytechecker
             {
                 byte[] filedata = File.ReadAllBytes(inpath);
                 Console.WriteLine(ByteArrayToString(filedata));
-                // The relative path resolves against the working directory, not necessarily beside
-                // the executable.
+                Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
                 if (File.Exists("bytelist.txt"))
                 {
                     File.Delete("bytelist.txt");
@@ -35,7 +34,8 @@ namespace bytechecker
         public static string ByteArrayToString(byte[] ba)
         {
             // BitConverter gives "0A-FF-10"; replacing each dash yields "0x0A, 0xFF, 0x10". An
-            // empty array gives just "0x".
+            // empty array gives an empty string.
+            if (ba.Length == 0) return "";
             return "0x" + BitConverter.ToString(ba).Replace("-", ", 0x");
         }
 
